@@ -8,8 +8,8 @@ using Xunit;
 
 public class ClickOnceLauncherTests
 {
-    readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-    readonly ClickOnceLauncher launcher = new ClickOnceLauncher();
+    private readonly string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+    private readonly ClickOnceLauncher launcher = new ClickOnceLauncher();
 
     public ClickOnceLauncherTests()
     {
@@ -17,14 +17,14 @@ public class ClickOnceLauncherTests
         launcher.Context.Parameters["root"] = root;
     }
 
-    string PlaceHelper()
+    private string PlaceHelper()
     {
         var dir = Directory.CreateDirectory(Path.Combine(root, "Apps", "ClickOnceDeployer")).FullName;
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ClickOnceDeployer.exe"), Path.Combine(dir, "ClickOnceDeployer.exe"));
         return Path.Combine(dir, "ClickOnceDeployer.log");
     }
 
-    static void AssertAppears(string log)
+    private static void AssertAppears(string log)
     {
         for (var i = 0; i < 300 && !File.Exists(log); i++)
         {
