@@ -43,7 +43,7 @@ namespace ClickOnceBN
             try
             {
                 // The helper is not waited on, so setup goes on while it runs.
-                Process.Start(startInfo);
+                Process.Start(startInfo)?.Dispose();
             }
             catch (InvalidOperationException)
             {
