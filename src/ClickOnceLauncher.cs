@@ -35,10 +35,10 @@ namespace ClickOnceBN
             // built from it as root\Apps\ClickOnceDeployer\ClickOnceDeployer.exe.
             var bnDir = Context.Parameters["root"];
             var appsDir = Path.Combine(bnDir, "Apps");
-            var depoyerDir = Path.Combine(appsDir, "ClickOnceDeployer");
+            var deployerDir = Path.Combine(appsDir, "ClickOnceDeployer");
 
             var startInfo = new ProcessStartInfo();
-            startInfo.FileName = Path.Combine(depoyerDir, "ClickOnceDeployer.exe");
+            startInfo.FileName = Path.Combine(deployerDir, "ClickOnceDeployer.exe");
 
             try
             {
